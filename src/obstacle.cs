@@ -28,5 +28,10 @@ public class obstacle : MonoBehaviour {
             transform.parent = coll.transform;
             caminando = true;
         }
+        else if (coll.transform.tag == "Player")
+        {
+            // Running into an obstacle ends the run.
+            coll.gameObject.SendMessage("EndGame");
+        }
      }
 }

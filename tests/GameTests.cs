@@ -182,6 +182,34 @@ public class GameTests
     }
 
     [Fact]
+    public void AnObstacleThatTouchesThePlayerEndsTheRun()
+    {
+        PlayerPrefs.SetInt("record", 0);
+        PlayerPrefs.SetInt("medalla1", 0);
+        OpenRun();
+        Program.Run("click");
+        Program.Run("wait 40");
+        int record = Puntos();
+        string screen = Program.Run("hit " + Engine.scene.Last(o => o.GetComponent<obstacle>() != null).name);
+        Assert.Contains("timeScale 0", screen);
+        Assert.Contains("ventanaRecord: \"" + record + "\"", screen);
+        Assert.Contains("newRecord: newRecord", screen);
+        Assert.Contains("Puntos: \"\"", screen);
+        Assert.Equal(record, PlayerPrefs.GetInt("record"));
+        Assert.Equal(1, PlayerPrefs.GetInt("medalla1"));
+
+        // A lower score leaves the record and shows no new one.
+        Program.Run("press Areload");
+        Program.Run("click");
+        Program.Run("wait 3");
+        int score = Puntos();
+        screen = Program.Run("hit " + Engine.scene.Last(o => o.GetComponent<obstacle>() != null).name);
+        Assert.Contains("ventanaRecord: \"" + score + "\"", screen);
+        Assert.DoesNotContain("newRecord", screen);
+        Assert.Equal(record, PlayerPrefs.GetInt("record"));
+    }
+
+    [Fact]
     public void MedalBandsSetTheSpriteSaveTheMedalAndMoveThePanel()
     {
         foreach (int n in new[] { 1, 2, 14, 15 })

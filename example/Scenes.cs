@@ -44,12 +44,16 @@ public static class Scenes
         multiplicarFrutas fruits = Tagged("ClonesF", new Vector3(12, 1, -12)).AddComponent<multiplicarFrutas>();
         foreach (FieldInfo f in Fields(typeof(multiplicarFrutas), typeof(GameObject)))
         {
-            f.SetValue(fruits, Prefab(f.Name));
+            GameObject prefab = Prefab(f.Name);
+            prefab.AddComponent<fruta>();
+            f.SetValue(fruits, prefab);
         }
         multiplicarEggs eggs = Tagged("ClonesH", new Vector3(12, 2, -12)).AddComponent<multiplicarEggs>();
         foreach (FieldInfo f in Fields(typeof(multiplicarEggs), typeof(GameObject)))
         {
-            f.SetValue(eggs, Prefab(f.Name));
+            GameObject prefab = Prefab(f.Name);
+            prefab.AddComponent<egg>().Id = int.Parse(f.Name.Substring(1));
+            f.SetValue(eggs, prefab);
         }
 
         // The player stands where it ducks; its ground check is a child standing on Suelo.

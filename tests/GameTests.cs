@@ -164,6 +164,39 @@ public class GameTests
     }
 
     [Fact]
+    public void ATouchedFruitAddsItsValueOnce()
+    {
+        OpenRun();
+        UnityEngine.Random.InitState(69);
+        Program.Run("click");
+        Program.Run("wait 5.1");
+        int before = Puntos();
+        string screen = Program.Run("hit sandia");
+        Assert.InRange(Puntos() - before, 50, 51);
+        Assert.Contains("auFruit", screen);
+        Assert.DoesNotContain("sandia(Clone)", screen);
+        before = Puntos();
+        Program.Run("wait 0.01");
+        Assert.InRange(Puntos() - before, 0, 1);
+    }
+
+    [Fact]
+    public void ATouchedEggIsSavedAndShownInTheGallery()
+    {
+        PlayerPrefs.SetInt("egg7", 0);
+        OpenRun();
+        UnityEngine.Random.InitState(69);
+        Program.Run("click");
+        Program.Run("wait 8.2");
+        string screen = Program.Run("hit e7");
+        Assert.Contains("auEggs", screen);
+        Assert.DoesNotContain("e7(Clone)", screen);
+        Assert.Equal(7, PlayerPrefs.GetInt("egg7"));
+        Program.Run("press AmenuPrincipal");
+        Assert.Contains("Egg7: egg7", Program.Run("press AmenuEggs"));
+    }
+
+    [Fact]
     public void AnObstacleRidesTheMapaItTouchesAndGoesAfter15s()
     {
         OpenRun();

@@ -22,6 +22,11 @@ public class GameTests
         return Engine.scene.Last(o => o.name.StartsWith(name));
     }
 
+    static GameObject NewestObstacle()
+    {
+        return Engine.scene.Last(o => o.GetComponent<obstacle>() != null);
+    }
+
     static int Puntos()
     {
         return int.Parse(Newest("Puntos").GetComponent<Text>().text);
@@ -202,7 +207,7 @@ public class GameTests
         OpenRun();
         Program.Run("click");
         Program.Run("wait 2.1");
-        GameObject clone = Engine.scene.Last(o => o.GetComponent<obstacle>() != null);
+        GameObject clone = NewestObstacle();
         Program.Run("hit " + clone.name + " Mapa");
         Transform mapa = Newest("Mapa").transform;
         Assert.Same(mapa, clone.transform.parent);
@@ -223,7 +228,7 @@ public class GameTests
         Program.Run("click");
         Program.Run("wait 40");
         int record = Puntos();
-        string screen = Program.Run("hit " + Engine.scene.Last(o => o.GetComponent<obstacle>() != null).name);
+        string screen = Program.Run("hit " + NewestObstacle().name);
         Assert.Contains("timeScale 0", screen);
         Assert.Contains("ventanaRecord: \"" + record + "\"", screen);
         Assert.Contains("newRecord: newRecord", screen);
@@ -236,7 +241,7 @@ public class GameTests
         Program.Run("click");
         Program.Run("wait 3");
         int score = Puntos();
-        screen = Program.Run("hit " + Engine.scene.Last(o => o.GetComponent<obstacle>() != null).name);
+        screen = Program.Run("hit " + NewestObstacle().name);
         Assert.Contains("ventanaRecord: \"" + score + "\"", screen);
         Assert.DoesNotContain("newRecord", screen);
         Assert.Equal(record, PlayerPrefs.GetInt("record"));

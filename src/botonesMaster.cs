@@ -13,8 +13,8 @@ public class botonesMaster : MonoBehaviour {
   
     public void AJugar()
     {
-        // Loads build index 0, the same scene as AmenuPrincipal.
-        Application.LoadLevel(0);
+        // Loads build index 1, the run, as the menu's AJugar does.
+        Application.LoadLevel(1);
     }
 
     // Use this for initialization

@@ -59,6 +59,8 @@ public class GameTests
             Assert.StartsWith("scene " + b[1], Program.Run("press " + b[0]));
             Assert.StartsWith("scene 0", Program.Run("press AmenuPrincipal"));
         }
+        Program.Run("press AmenuMedallero");
+        Assert.StartsWith("scene 1", Program.Run("press AJugar"));
     }
 
     [Fact]

@@ -23,7 +23,7 @@ public class moveTerreno : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        moverTubo();
+        moverTerreno();
 
         // Any click starts the movement, independently of GameMAster.
         if (Input.GetMouseButtonDown(0))
@@ -34,7 +34,7 @@ public class moveTerreno : MonoBehaviour {
 
     }
 
-    void moverTubo()
+    void moverTerreno()
     {
         if (inicio)
         {
@@ -98,13 +98,13 @@ public class moveTerreno : MonoBehaviour {
         }
 
         // The bonus is resent to the player every frame once moving.
-        setBunus();
+        setBonus();
 
 
 
     }
 
-    void setBunus()
+    void setBonus()
     {
         player.gameObject.SendMessage("Mbonus", bonus);
     }
